@@ -792,8 +792,8 @@ public class CircuitCompl_Total : MonoBehaviour
 			mStarScoreText[0].text = "5,000";
 			mStarScoreText[1].text = "60,000";
 			mStarScoreText[2].text = "110,000";
-			mStarScoreText[3].text = "145,000";
-			mStarScoreText[4].text = "170,000";
+			mStarScoreText[3].text = "150,000";
+			mStarScoreText[4].text = "200,000";
 		}
 		else if (PlayerPrefs.GetInt("CircuitSelected") == 5)
 		{
