@@ -86,7 +86,6 @@ public class CircuitCompl_Total : MonoBehaviour
 		int c3High = PlayerPrefs.GetInt("CircuitThreeHigh", 0);
 		int c4High = PlayerPrefs.GetInt("CircuitFourHigh", 0);
 		int c5High = PlayerPrefs.GetInt("CircuitFiveHigh", 0);
-		int tCircuit = PlayerPrefs.GetInt("TournamentCircuit");
 		// A value of 3 totals the tournament courses from MenuMain, and 2 totals the saved courses
 		// of the selected circuit. Any other value leaves the score texts and totalScoreF as set
 		// in the Inspector. The rewards below still key on CircuitSelected in every case.
@@ -163,7 +162,7 @@ public class CircuitCompl_Total : MonoBehaviour
 		int mCoinTotal = MenuMain.saveFile.GetInt("Coins", 0);
 		// This reads the same key the branches below test, so inside branches 0 to 4 it is never
 		// 5. The cop course pays its flat award in its own branch instead.
-		int mCircuit = PlayerPrefs.GetInt("CircuitSelected");;
+		int mCircuit = PlayerPrefs.GetInt("CircuitSelected");
 
 		if (PlayerPrefs.GetInt("CircuitSelected") == 0)
 		{
