@@ -60,7 +60,7 @@ public class CircuitCompl_Total : MonoBehaviour
 	// Use this for initialization
 	private void Start()
 	{
-		int mValue = MenuMain.mScreenVal;
+		int screenVal = MenuMain.mScreenVal;
 		mCircuitSelected = PlayerPrefs.GetInt("CircuitSelected");
 		m_Scores[0] = PlayerPrefs.GetInt("0", 0);
 		m_Scores[1] = PlayerPrefs.GetInt("1", 0);
@@ -89,21 +89,21 @@ public class CircuitCompl_Total : MonoBehaviour
 		// A value of 3 totals the tournament courses from MenuMain, and 2 totals the saved courses
 		// of the selected circuit. Any other value leaves the score texts and totalScoreF as set
 		// in the Inspector. The rewards below still key on CircuitSelected in every case.
-		if (mValue == 3)
+		if (screenVal == 3)
 		{
-			int tceasy = MenuMain.mTourneCourse_0;
+			int tcEasy = MenuMain.mTourneCourse_0;
 			int tcMed = MenuMain.mTourneCourse_1;
 			int tcHard = MenuMain.mTourneCourse_2;
-			m_ScoreText[0].text = tceasy.ToString();
+			m_ScoreText[0].text = tcEasy.ToString();
 			m_ScoreText[1].text = tcMed.ToString();
 			m_ScoreText[2].text = tcHard.ToString();
 			// For example, 20,000 + 15,000 + 5,000 gives a total of 40,000.
-			totalScoreF = tceasy + tcMed + tcHard;
+			totalScoreF = tcEasy + tcMed + tcHard;
 			m_Total.text = totalScoreF.ToString();
 			// The tournament total is also handed to MenuMain for use outside this screen.
 			MenuMain.mTotalTournamentScore = totalScoreF;
 		}
-		else if (mValue == 2)
+		else if (screenVal == 2)
 		{
 			if (mCircuitSelected == 0)
 			{
