@@ -748,7 +748,7 @@ public class CircuitCompl_Total : MonoBehaviour
 		}
 		else
 		{
-			m_CircuitImage.sprite = m_SpriteCir[6]; //Sets the image of circuit 6/6;
+			m_CircuitImage.sprite = m_SpriteCir[6]; // The cop course's image.
 		}
 
 		// These are display strings only and do not feed the band checks above. A threshold
